@@ -1,0 +1,368 @@
+using System;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+
+using TorneTia;
+using GardaTec.Resources;
+using System.Linq;
+
+namespace GardaTec
+{
+    public partial class WizardWelcomeView : WizardSubviewBase
+    {
+        /// <summary>
+        /// First wizard step: pick a source type, read its hint, and give a folder or file. Next
+        /// opens that source as a store and moves on to the store content view.
+        /// </summary>
+        public WizardWelcomeView(WizardControllerBase ownerWizard)
+            : base(ownerWizard)
+        {
+            InitializeComponent();
+        }
+
+        public override void PreloadView(WizardDirection dir)
+        {
+            // Every visit starts without a source
+            _folderPath.Text = string.Empty;
+        }
+
+        private void _autoLocateTB_Click(object sender, RoutedEventArgs e)
+        {
+            // Clearing the box first means a failed search leaves it empty, which also disables
+            // Next.
+            _folderPath.Text = string.Empty;
+
+            // Get the root
+            string strPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)
+                                    + ((OwnerWizard as ApplicationController).AppData.SourceStoreType == StoreType.kStoreTypePostbox ? "\\Postbox\\Profiles" : "\\Thunderbird\\Profiles");
+
+            // Confirm we can see the Profiles folder
+            if (System.IO.Directory.Exists(strPath))
+            {
+                // Now search down for a *.default folder inside Profiles
+                foreach (var folder in System.IO.Directory.EnumerateDirectories(strPath))
+                {
+                    // It is okay to break after .default is found
+                    if (folder.EndsWith(".default", StringComparison.InvariantCultureIgnoreCase))
+                    {
+                        // Only the first directory ending in .default is taken, in enumeration
+                        // order. When none matches, strPath stays the Profiles folder itself, and
+                        // that still passes the check below.
+                        strPath += "\\" + System.IO.Path.GetFileName(folder);
+                        break;
+                    }
+                }
+            }
+
+            // Still can't find
+            if (!System.IO.Directory.Exists(strPath))
+            {
+                // This is reached only when the Profiles folder itself is missing.
+                System.Windows.MessageBox.Show(ProductResources.TBLocateFailedLabel);
+                return;
+            }
+
+            // Found it
+            _folderPath.Text = strPath;
+        }
+
+        private void Next_Button_Click(object sender, RoutedEventArgs e)
+        {
+            // Common
+            var appData = (OwnerWizard as ApplicationController).AppData; // App Controller will have Application data
+            // Holding Shift while clicking Next switches the export to MAPI. The modifier is read
+            // at click time.
+            if (System.Windows.Input.Keyboard.Modifiers == System.Windows.Input.ModifierKeys.Shift)
+            {
+                System.Windows.MessageBox.Show("Conversion will done using Outlook MAPI.");
+
+                appData.ExportOptions.ExportFormat = StoreType.kStoreTypeOrphanPSTMAPI;
+            }
+            else
+                appData.ExportOptions.ExportFormat = StoreType.kStoreTypePST;
+
+            // Confirm the selected source is a directory or file that exists
+            if (!System.IO.Directory.Exists(_folderPath.Text) && !System.IO.File.Exists(_folderPath.Text))
+            {
+                // The text must name an existing directory or file. Empty text fails here too.
+                MessageBox.Show(ProductResources.InvalidEmailSourceMessage + "\r\n" + _folderPath.Text);
+
+                return;
+            }
+
+            // Okay
+            if (_folderPath.Text.Length > 0)
+            {
+                // Default behavior, pretty much open a new one
+                bool bLoad = true;
+
+                // If a store with the exact same path (case-sensitive) is already open, it is kept
+                // and not reloaded. Any other path closes every open store first.
+                if (appData.Stores != null)
+                {
+                    if (appData.Stores.Any(x => x.Path == _folderPath.Text))
+                        bLoad = false;
+                    else
+                    {
+                        // This iterates a snapshot, so Stores may change while the stores are
+                        // being closed.
+                        foreach (var store in appData.Stores.ToList())
+                            appData.FireStoreClosed(this, store);
+                    }
+                }
+
+                // Opening the store has to be done first
+                if (bLoad)
+                    appData.FireStoreLoadOccurred(this, appData.SourceStoreType, new string[] { _folderPath.Text });
+
+                // Now we can move places without jitteriness
+                (OwnerWizard as ApplicationController).AppStatus = AppStatus.StoreContentViewName;
+            }
+        }
+
+        private void Previous_Button_Click(object sender, RoutedEventArgs e)
+        {
+            OwnerWizard.SwitchToBackView();
+        }
+
+        private void Browse_Button_Click(object sender, RoutedEventArgs e)
+        {
+            // An OLM source is a single file. Every other type is chosen as a folder.
+            if ((OwnerWizard as ApplicationController).AppData.SourceStoreType == StoreType.kStoreTypeOLMArchive)
+            {
+                Microsoft.Win32.OpenFileDialog dlg = new Microsoft.Win32.OpenFileDialog();
+
+                // Filter for the files
+                dlg.Filter = ProductResources.OLMFileFilter;
+
+                // Show the file open dialog
+                if (dlg.ShowDialog() == true)
+                    _folderPath.Text = dlg.FileName;
+            }
+            else
+            {
+                // See if user wants to change the folder
+                using (var folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog())
+                {
+                    // Default to current
+                    if (System.IO.Directory.Exists(_folderPath.Text))
+                        folderBrowserDialog.SelectedPath = _folderPath.Text;
+
+                    folderBrowserDialog.ShowNewFolderButton = false;
+                    folderBrowserDialog.Description = ProductResources.SelectSourceLabel;
+
+                    // OK?
+                    if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    {
+                        _folderPath.Text = folderBrowserDialog.SelectedPath;
+                    }
+                }
+            }
+        }
+
+        private void _folderPath_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            // Any non-empty text enables Next. Whether the path exists is checked only on click.
+            _nextButton.IsEnabled = _folderPath.Text.Length > 0;
+        }
+
+        private void Link_Button_Click(object sender, RoutedEventArgs e)
+        {
+            // Tags must match the Tag values in the XAML. Unknown tags do nothing.
+            switch ((sender as Button).Tag.ToString())
+            {
+                default:
+                    break;
+
+                case "About":
+                    new AboutDialog() { Owner = App.Current.MainWindow }.ShowDialog();
+                    break;
+
+                case "Feedback":
+                    (OwnerWizard as ApplicationController).AppStatus = AppStatus.FeedbackViewName;
+                    break;
+
+                case "Shop":
+                    Process.Start((OwnerWizard as ApplicationController).AppData.PurchaseLink);
+                    break;
+
+                case "Register":
+                    new RegistrationWindow() { Owner = App.Current.MainWindow }.ShowDialog();
+                    break;
+
+            }
+        }
+
+        private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            var rtfStream = default(System.IO.MemoryStream);
+
+            // Always default back
+            var appData = (OwnerWizard as ApplicationController).AppData;
+            // Auto-locate stays hidden unless the type is Thunderbird or Postbox.
+            _autoLocateTB.Visibility = Visibility.Collapsed;
+
+            switch (appData.SourceStoreType)
+            {
+                default:
+                    // MBOX and any type without its own case fall back to the MBOX hint.
+                    rtfStream = new System.IO.MemoryStream(System.Text.Encoding.Default.GetBytes(ProductResources.MBOXHint));
+                    break;
+
+                case StoreType.kStoreTypeAppleMailDB:
+                    rtfStream = new System.IO.MemoryStream(System.Text.Encoding.Default.GetBytes(ProductResources.AppleMailDBHint));
+                    break;
+
+                case StoreType.kStoreTypeAppleMailArchive:
+                    rtfStream = new System.IO.MemoryStream(System.Text.Encoding.Default.GetBytes(ProductResources.AppleArchiveHint));
+                    break;
+
+                case StoreType.kStoreTypeOLMArchive:
+                    rtfStream = new System.IO.MemoryStream(System.Text.Encoding.Default.GetBytes(ProductResources.OLMArchiveHint));
+                    break;
+
+                case StoreType.kStoreTypeMSEArchive:
+                    rtfStream = new System.IO.MemoryStream(System.Text.Encoding.Default.GetBytes(ProductResources.EntourageArchiveHint));
+                    break;
+
+                case StoreType.kStoreTypeThunderbird:
+                    rtfStream = new System.IO.MemoryStream(System.Text.Encoding.Default.GetBytes(ProductResources.ThunderbirdDBHint));
+                    _autoLocateTB.Visibility = Visibility.Visible;
+                    break;
+
+                case StoreType.kStoreTypePostbox:
+                    rtfStream = new System.IO.MemoryStream(System.Text.Encoding.Default.GetBytes(ProductResources.PostboxDBHint));
+                    _autoLocateTB.Visibility = Visibility.Visible;
+                    break;
+
+                case StoreType.kStoreTypeEMLAssets:
+                    rtfStream = new System.IO.MemoryStream(System.Text.Encoding.Default.GetBytes(ProductResources.EMLHint));
+                    break;
+                }
+
+            // Now get the RTF's loaded into the window
+            _hintRTB.SelectAll();
+            // Clear all text, load the RTF into the now empty selection, then collapse the
+            // selection to its start so nothing shows as selected.
+            _hintRTB.Selection.Text = "";
+            _hintRTB.Selection.Load(rtfStream, System.Windows.DataFormats.Rtf);
+            _hintRTB.Selection.Select(_hintRTB.Selection.Start, _hintRTB.Selection.Start);
+            _hintRTB.ScrollToHome();
+        }
+    }
+
+	public class SourceItemConverter : IValueConverter
+	{
+		public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+		{
+            // A null or empty value shows no text.
+            if (value == null || value.ToString().Length == 0)
+                return null;
+
+			// The value must be a StoreType, or the cast throws.
+			switch ((StoreType)value)
+			{
+                case StoreType.kStoreTypeAppleMailArchive:
+                    return "Apple Mail Mailbox Archive";
+
+                case StoreType.kStoreTypeAppleMailDB:
+                    return "Apple Mail Database";
+
+                case StoreType.kStoreTypeOLMArchive:
+                    return "Outlook:mac OLM file (*.olm)";
+
+                case StoreType.kStoreTypeMSEArchive:
+                    return "Microsoft Entourage Archive (*.rge)";
+
+                case StoreType.kStoreTypeThunderbird:
+                    return "Mozilla Thunderbird";
+
+                case StoreType.kStoreTypePostbox:
+                    return "Postbox";
+
+                case StoreType.kStoreTypeMBOXAssets:
+                    return "MBOX Files (*.mbox)";
+
+				case StoreType.kStoreTypeEMLAssets:
+					return "EML Files (*.eml)";
+			}
+
+			return "Unknown Format";
+		}
+
+		public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+		{
+			// This always returns the same type. The item template binds one way, so it does not
+			// call this.
+			return StoreType.kStoreTypeAppleMailArchive;
+		}
+	}
+
+	public class ApplicationController : WizardControllerBase
+	{
+        /// <summary>
+        /// Owns one instance of each wizard page, keyed by AppStatus name. Dictionary.Add throws if
+        /// a name is registered twice.
+        /// </summary>
+        public ApplicationController(MainWindow mainWindow)
+            : base(mainWindow._wizardSubviewContent)
+        {
+            // Auto bind
+            _mainWindow = mainWindow;
+            // AppData is the binding source for the window, so the combo box binding to
+            // SourceStoreType writes into it.
+            mainWindow.DataContext = AppData;
+
+            // Bootstrap
+            _wizardSubviewControllers.Add(AppStatus.WelcomeViewName, new WizardWelcomeView(this));
+            _wizardSubviewControllers.Add(AppStatus.StoreContentViewName, new WizardStoreContentView(this));
+            _wizardSubviewControllers.Add(AppStatus.ProgressView, new WizardProgressView(this));
+            _wizardSubviewControllers.Add(AppStatus.ReportViewName, new WizardReportView(this));
+            _wizardSubviewControllers.Add(AppStatus.FeedbackViewName, new WizardFeedbackView(this));
+            _wizardSubviewControllers.Add(AppStatus.PromotionViewName, new WizardPromotionView(this));
+        }
+
+		public AppData AppData { get { return _appData; } }
+
+        public System.Windows.Window MainWindow { get { return _mainWindow; } }
+
+		public void ShowError(string message, string title)
+		{
+			MessageBox.Show(message, title);
+		}
+
+		public static void Initialize()
+		{
+			// Current is assigned only after the constructor returns. The window's Closing handler
+			// reads it.
+			Current = new ApplicationController(new MainWindow());
+		}
+
+		public static ApplicationController Current;
+
+		private AppData		_appData = new AppData();
+        private Window      _mainWindow;
+
+        /// <summary>
+        /// This property is write-only. Quit closes the window; any other value navigates forward
+        /// to that view.
+        /// </summary>
+        public AppStatus AppStatus
+        {
+            set
+            {
+                // Yet another goofy way of handling it
+                if (value == AppStatus.Quit)
+                {
+                    // The close is queued on the dispatcher, so it runs after the current handler.
+                    // It still passes through the Closing handler, which may cancel it.
+                    _mainWindow.Dispatcher.BeginInvoke((Action)(() => { this.MainWindow.Close(); }));
+                }
+                else
+                    SetNextState(WizardDirection.kWizardDirectionForward, value);
+            }
+        }
+   	}
+}
