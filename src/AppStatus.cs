@@ -322,6 +322,26 @@ namespace GardaTec
             _wizardSubviewControllers.Add(AppStatus.ReportViewName, new WizardReportView(this));
             _wizardSubviewControllers.Add(AppStatus.FeedbackViewName, new WizardFeedbackView(this));
             _wizardSubviewControllers.Add(AppStatus.PromotionViewName, new WizardPromotionView(this));
+
+            // The work starts behind the page switch that is already queued, then leaves the UI
+            // thread
+            var engineController = new EngineController(AppData,
+                (_wizardSubviewControllers[AppStatus.ProgressView] as WizardProgressView).Cancel,
+                work => _mainWindow.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background,
+                    (Action)(() => System.Threading.ThreadPool.QueueUserWorkItem(state => work()))));
+            engineController.WorkEnded += EngineController_WorkEnded;
+        }
+
+        /// <summary>
+        /// A close confirmed while the work ran goes on now; otherwise an export leads to the
+        /// report page.
+        /// </summary>
+        private void EngineController_WorkEnded(bool isExport)
+        {
+            if (AppData.ShouldAppClose)
+                AppStatus = AppStatus.Quit;
+            else if (isExport)
+                AppStatus = AppStatus.ReportViewName;
         }
 
 		public AppData AppData { get { return _appData; } }
