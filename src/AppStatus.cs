@@ -49,7 +49,7 @@ namespace GardaTec
                     {
                         // Only the first directory ending in .default is taken, in enumeration
                         // order. When none matches, strPath stays the Profiles folder itself, and
-                        // that still passes the check below.
+                        // the check below rejects it.
                         strPath += "\\" + System.IO.Path.GetFileName(folder);
                         break;
                     }
@@ -57,9 +57,9 @@ namespace GardaTec
             }
 
             // Still can't find
-            if (!System.IO.Directory.Exists(strPath))
+            if (!System.IO.Directory.Exists(strPath) || !strPath.EndsWith(".default", StringComparison.InvariantCultureIgnoreCase))
             {
-                // This is reached only when the Profiles folder itself is missing.
+                // Reached when the Profiles folder is missing or holds no .default folder.
                 System.Windows.MessageBox.Show(ProductResources.TBLocateFailedLabel);
                 return;
             }

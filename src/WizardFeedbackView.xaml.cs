@@ -71,8 +71,8 @@ namespace GardaTec
             // GET THE REQUEST STREAM.
             httpWReq.BeginGetRequestStream(ar =>
             {
-                // Success is set once the body has been written and closed; no response is read in
-                // this method.
+                // Success is set once the body has been written and the server has answered with a
+                // success status; an error status throws.
                 bool success = false;
                 try
                 {
@@ -81,6 +81,8 @@ namespace GardaTec
                     // WRITE TO THE REQUEST.
                     reqStream.Write(dataBytes, 0, totalBytes);
                     reqStream.Close();
+                    // GET AND CLOSE THE RESPONSE, WHICH ALSO FREES THE CONNECTION.
+                    using (httpWReq.GetResponse()) { }
                     success = true;
                 }
                 catch (Exception)
