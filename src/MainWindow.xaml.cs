@@ -20,7 +20,7 @@ namespace GardaTec
 
         private void MainWindow_Closing(object sender, CancelEventArgs e)
 		{
-            var appData = (ApplicationController.Current as ApplicationController).AppData;
+            var appData = ApplicationController.Current.AppData;
 			// Closing is cancelled while an export or a load is running. Only a running export
 			// asks the user first; a load alone is cancelled without asking.
 			if (appData.ExportProgress.IsProgressRunning || appData.LoadingProgress.IsProgressRunning)

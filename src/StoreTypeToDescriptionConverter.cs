@@ -20,11 +20,10 @@ namespace GardaTec
                 return null;
             }
 
-            TorneTia.StoreType sourceType = (TorneTia.StoreType)value;
             // Fallback label for every type that has no case of its own below.
             string targetText = "Unknown Format";
 
-            switch (sourceType)
+            switch ((TorneTia.StoreType)value)
             {
                 case TorneTia.StoreType.kStoreTypeAppleMailArchive:
                     targetText = "Apple Mail Mailbox Archive";

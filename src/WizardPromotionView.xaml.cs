@@ -21,8 +21,7 @@ namespace GardaTec
         {
             // The clicked button's Tag picks the action. An unknown tag does nothing, and a button
             // with no Tag throws here.
-            string tag = (sender as Button).Tag.ToString();
-            switch (tag)
+            switch ((sender as Button).Tag.ToString())
             {
                 case "Feedback":
                     (OwnerWizard as ApplicationController).AppStatus = AppStatus.FeedbackViewName;
